@@ -1,0 +1,61 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace GUI
+{
+    public class StreamState
+    {
+        // Time stamp in milliseconds.
+        public string timestamp { get; set; }
+        // Logical id of image.
+        public int image { get; set; }
+        // Index of keystroke.
+        public int ks { get; set; }
+        // Logical id of URL.
+        public int url { get; set; }
+
+        public StreamState()
+        {
+        }
+    };
+
+    class MyPictureBox : PictureBox
+    {
+        private Image image;
+
+        // Method to resize an Image.
+        // Parameters are new width and height of Image. 
+        public void ResizeImage(int width, int height)
+        {
+            if (image == null) throw new Exception("Image not set");
+
+            this.Size = new Size(width, height);
+            // Always scales from the originally loaded image, so repeated resizes don't compound
+            // quality loss; aspect ratio is not kept.
+            this.Image = image.GetThumbnailImage(width, height, null, IntPtr.Zero);
+        }
+
+        string imageFilename;
+        public string ImageFilename
+        {
+            get {
+                return imageFilename;
+            }
+            set {
+                try {
+                    image = Image.FromFile(value);
+                    // Only updated once the load succeeds.
+                    imageFilename = value;
+                }
+                catch(Exception)
+                {
+                    // Any load failure shows the embedded placeholder instead, so image is never
+                    // null after a set.
+                    imageFilename = "image_not_found.jpg";
+                    image = global::GUI.Properties.Resources.image_not_found;
+                }
+            }
+        }
+    } // class
+} // namespace GUI
