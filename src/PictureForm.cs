@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace GUI
+{
+    class PictureForm : Form
+    {
+    } // class
+} // namespace
