@@ -33,7 +33,9 @@ namespace GUI
             this.Size = new Size(width, height);
             // Always scales from the originally loaded image, so repeated resizes don't compound
             // quality loss; aspect ratio is not kept.
+            Image oldThumbnail = this.Image;
             this.Image = image.GetThumbnailImage(width, height, null, IntPtr.Zero);
+            if (oldThumbnail != null) oldThumbnail.Dispose();
         }
 
         string imageFilename;
@@ -43,6 +45,8 @@ namespace GUI
                 return imageFilename;
             }
             set {
+                // Releases the previous image, and with it the lock on its file.
+                if (image != null) image.Dispose();
                 try {
                     image = Image.FromFile(value);
                     // Only updated once the load succeeds.
@@ -56,6 +60,16 @@ namespace GUI
                     image = global::GUI.Properties.Resources.image_not_found;
                 }
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (image != null) image.Dispose();
+                if (this.Image != null) this.Image.Dispose();
+            }
+            base.Dispose(disposing);
         }
     } // class
 } // namespace GUI

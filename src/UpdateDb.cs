@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Text.RegularExpressions;
 
 namespace GUI
 {
@@ -46,7 +47,8 @@ namespace GUI
 
         /// <summary>
         /// Appends args from start onward, each followed by a space, to any existing value; e.g.
-        /// {"x","a","b"} with start 1 gives "a b ". If start is past the end, a null value stays
+        /// {"x","a","b"} with start 1 gives "a b ". An arg holding a space, tab or quote is quoted,
+        /// so that it reaches the executable whole. If start is past the end, a null value stays
         /// null.
         /// </summary>
         public static void ConcatenateStrings( String[] args, int start)
@@ -56,7 +58,10 @@ namespace GUI
                 if (updateArgs == null)
                     updateArgs = "";
 
-                updateArgs = updateArgs + args[i] + " ";
+                String arg = args[i];
+                if (arg.IndexOfAny(new char[] { ' ', '\t', '"' }) >= 0)
+                    arg = "\"" + Regex.Replace(Regex.Replace(arg, @"(\\*)""", "$1$1\\\""), @"(\\+)$", "$1$1") + "\"";
+                updateArgs = updateArgs + arg + " ";
             }
 
         }
@@ -87,7 +92,8 @@ namespace GUI
         {
             // Requires Refresh to have run first. Every call made after exit starts dbclean.exe
             // again.
-            if (process.HasExited)
+            bool hasExited = process.HasExited;
+            if (hasExited)
             {
                 ProcessStartInfo startInfo = new ProcessStartInfo();
                 startInfo.FileName = "dbclean.exe";
@@ -95,9 +101,10 @@ namespace GUI
                 // Waits at most ten seconds; the result is returned even if the cleaner is still
                 // running.
                 cleanerProcess.WaitForExit(10000);
+                cleanerProcess.Dispose();
             }
 
-            return process.HasExited;
+            return hasExited;
         }
 
     }

@@ -10,7 +10,7 @@ namespace GUI.Tests
         [Fact]
         public void WritesDbThenRunsDbCleanOnce()
         {
-            string log = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            string log = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + " log.txt");
             File.WriteAllLines(log, new[] { "first", "second" });
             File.Delete("dbclean.log");
 
@@ -46,6 +46,10 @@ namespace GUI.Tests
             UpdateDb.UpdateArgs = null;
             UpdateDb.ConcatenateStrings(new[] { "x", "a", "b" }, 1);
             Assert.Equal("a b ", UpdateDb.UpdateArgs);
+
+            UpdateDb.UpdateArgs = null;
+            UpdateDb.ConcatenateStrings(new[] { "x", "my log.txt", "say \"hi\"", @"C:\my logs\" }, 1);
+            Assert.Equal(@"""my log.txt"" ""say \""hi\"""" ""C:\my logs\\"" ", UpdateDb.UpdateArgs);
 
             UpdateDb.UpdateArgs = null;
             UpdateDb.ConcatenateStrings(new[] { "x" }, 1);
