@@ -24,7 +24,7 @@ namespace GUI
             // Set PictureBox Dock and Anchor properties to get
             // the PictureBox to resize when the form is resized.
             picBox.Dock = DockStyle.Fill;
-            picBox.Anchor = ((AnchorStyles)(AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right));
+            picBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
             picform.Show();
         }

@@ -16,7 +16,7 @@ namespace GUI
             else if (args.Length == 1)
             {
                 CommonFunctions.DisplayImageInPictureForm(args[0]);
-                Application.Run((Form)Application.OpenForms[0]);
+                Application.Run(Application.OpenForms[0]);
             }
             else
             {
